@@ -6,6 +6,10 @@ using AjaxControlToolkit;
 using System.Web.UI.HtmlControls;
 using System.Web;
 
+[assembly: WebResource("PrilaVia.js.PrilaVia.js", "text/javascript")]
+[assembly: WebResource("PrilaVia.css.popup.css", "text/css")]
+[assembly: WebResource("PrilaVia.images.closeWindow.JPG", "image/jpeg")]
+
 namespace Solrovik.Tmd.ServerControls
 {
     /// <summary>
@@ -805,7 +809,7 @@ namespace Solrovik.Tmd.ServerControls
 
             // add the client side popup handling script references
             this.Page.ClientScript.RegisterClientScriptInclude( "PrilaViaJavaScript",
-                         this.Page.ClientScript.GetWebResourceUrl( this.GetType(), "Solrovik.Tmd.ServerControls.js.PrilaVia.js"));
+                         this.Page.ClientScript.GetWebResourceUrl( this.GetType(), "PrilaVia.js.PrilaVia.js"));
 
             // Create client side variable holding popup object
             ClientScriptManager csManager = this.Page.ClientScript;

@@ -107,7 +107,7 @@ namespace Solrovik.Tmd.ServerControls
             // The hash code keys each instance's script and client variable separately. Two
             // instances that share a hash code on one page would collide, and the second script
             // would be ignored.
-            Show("b" + this.GetHashCode(), "b" + this.GetHashCode(), page, _message, _title, _isResizable, _hasTextCentered, _width, _height);
+            Show("b" + (uint)this.GetHashCode(), "b" + (uint)this.GetHashCode(), page, _message, _title, _isResizable, _hasTextCentered, _width, _height);
         }
 
         /// <summary>

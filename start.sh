@@ -8,9 +8,9 @@ PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
 site=$(cd "${SITE_DIR:-$root/example}" && pwd)
 dotnet build "$root/src/PrilaVia.csproj" -nologo -v q
-mkdir -p "$site/bin" "$root/.run"
-cp "$root"/src/bin/Debug/net48/PrilaVia.dll "$root"/src/bin/Debug/net48/AjaxControlToolkit.dll "$site/bin/"
 run="$root/.run"
+mkdir -p "$site/bin" "$run"
+cp "$root"/src/bin/Debug/net48/PrilaVia.dll "$root"/src/bin/Debug/net48/AjaxControlToolkit.dll "$site/bin/"
 cat > "$run/nginx.conf" <<EOF
 daemon off;
 pid $run/nginx.pid;

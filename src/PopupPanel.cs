@@ -759,6 +759,8 @@ namespace Solrovik.Tmd.ServerControls
             _popupContainer.Style.Add("position", "absolute");
             _popupContainer.Style.Add("left", _offsetX);
             _popupContainer.Style.Add("top", _offsetY);
+
+            base.OnLoad(e);
         }
         /// <summary>
         /// PreRender this instance of the control

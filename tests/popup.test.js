@@ -65,6 +65,7 @@ test('PopupPanel renders from markup with its header, template, footer buttons a
         ['hidden_btnTwo']);
     assert.strictEqual(await options.locator('#bare_PopupHeader, #bare_PopupFooter').count(), 0);
     assert.strictEqual((await options.textContent('#bare_PopupBody')).trim(), 'Body without header');
+    assert.strictEqual(await options.textContent('#loaded'), 'Load raised');
     await options.done();
 });
 

@@ -751,10 +751,10 @@ namespace Solrovik.Tmd.ServerControls
             // Make sure children are created
             EnsureChildControls();
 
-            string imageUrl = "PrilaVia.images.closeWindow.JPG";
+            string imageResourceName = "PrilaVia.images.closeWindow.JPG";
             // The resource name must match the embedded-resource name in the assembly that
             // declares this type (or a subclass's assembly), or the image URL will not resolve.
-            _closeImage.Src = manager.GetWebResourceUrl(type, imageUrl);
+            _closeImage.Src = manager.GetWebResourceUrl(type, imageResourceName);
 
             _popupContainer.Style.Add("position", "absolute");
             _popupContainer.Style.Add("left", _offsetX);
@@ -815,7 +815,7 @@ namespace Solrovik.Tmd.ServerControls
 
             // Create client side variable holding popup object
             ClientScriptManager csManager = this.Page.ClientScript;
-            Type clientScriptInclude = this.GetType();
+            Type type = this.GetType();
             // Keying the script by the popup's ID lets several popups on one page each get their
             // own client object. A second registration with the same key is ignored.
             string key = "Create" + domPopupObjectId;
@@ -828,13 +828,13 @@ var " + clientPopupObjectName + " = new Solsatia.Popup('" + domPopupObjectId + @
 ";
             // Startup scripts run after the form markup, so the container element already exists
             // when the object is created.
-            csManager.RegisterStartupScript(clientScriptInclude, key, popupFunction,true);
+            csManager.RegisterStartupScript(type, key, popupFunction,true);
 
             // create javascript functions
             string resizingFunction = GetResizingFunctionName();
 
             // handle resizing
-            csManager.RegisterStartupScript(clientScriptInclude, resizingFunction, "function " + resizingFunction + @"(){
+            csManager.RegisterStartupScript(type, resizingFunction, "function " + resizingFunction + @"(){
 " + clientPopupObjectName + @".resize();
 }
 ", true);
@@ -852,11 +852,11 @@ var " + clientPopupObjectName + " = new Solsatia.Popup('" + domPopupObjectId + @
         {
             // A static helper so pages can link the stylesheet themselves; the control never
             // registers it on its own.
-            string stylesheetUrl = "PrilaVia.css.popup.css";
-            Type clientScriptInclude = typeof(PopupPanel);
+            string stylesheetResourceName = "PrilaVia.css.popup.css";
+            Type type = typeof(PopupPanel);
             ClientScriptManager csManager = page.ClientScript;
 
-            return csManager.GetWebResourceUrl(clientScriptInclude, stylesheetUrl);
+            return csManager.GetWebResourceUrl(type, stylesheetResourceName);
         }
         /// <summary>
         /// Support function to retrieve the JavaScript file that this control uses.

@@ -56,7 +56,7 @@ namespace Solrovik.Tmd.ServerControls
 
         #region Events definition
 
-        private string _headerText = "HeaderText"; //标题字符串
+        private string _headerText = "HeaderText"; // title text
 
         /// <summary>
         /// On Click implementation of the <c>_btnOne</c>.
